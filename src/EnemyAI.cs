@@ -91,7 +91,7 @@ public class EnemyAI : MonoBehaviour
 				// full, that takes about 100 of these hits.
 				if (System.Math.Abs(System.Math.Abs(GameObject.FindWithTag("PlayerHealthBar").GetComponent<Image>().fillAmount)) <= 0f)
 				{
-					GameObject.FindWithTag("Player").GetComponent<EnemyAI>().enabled = false;
+					GameObject.FindWithTag("Enemy").GetComponent<EnemyAI>().enabled = false;
 					Camera.main.GetComponent<GamePlay>().FuelNoButton();
 				}
 				else
