@@ -75,7 +75,7 @@ namespace UnityEngine
         static float Degrees(double radians)
         {
             double d = Math.Round(radians * 180 / Math.PI, 4) % 360;
-            return (float)(d < 0 ? d + 360 : d);
+            return (float)(Math.Abs(d) < 1e-4 ? 0 : d < 0 ? d + 360 : d);
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(a.Norm * b.Norm);
