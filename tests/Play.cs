@@ -21,6 +21,8 @@ static class Play
         foreach (string line in lines) Program.Execute(line);
     }
 
+    public static void Frame() => EngineHost.Frame();
+
     /// <summary>The object of that name in the current scene, active or not.</summary>
     public static GameObject Obj(string name) => EngineHost.Objects.First(o => o.name == name);
 
