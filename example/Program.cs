@@ -89,18 +89,25 @@ public static class Program
         Component component = EngineHost.Objects.Where(o => o.activeInHierarchy)
             .Select(o => o.GetComponent(type)).FirstOrDefault(c => c != null)
             ?? throw new InvalidOperationException("no active object carries " + parts[0]);
-        object[] args = number.HasValue ? new object[] { number.Value } : new object[0];
-        MethodInfo method = type.GetMethods().FirstOrDefault(m => m.Name == parts[1] && m.GetParameters().Length == args.Length)
+        int count = number.HasValue ? 1 : 0;
+        MethodInfo method = type.GetMethods().FirstOrDefault(m => (m.Name == parts[1] || m.Name == "get_" + parts[1]) && m.GetParameters().Length == count)
             ?? throw new InvalidOperationException("no method " + target);
+        object[] args = number.HasValue ? new[] { Argument(method.GetParameters()[0].ParameterType, number.Value) } : new object[0];
         try
         {
-            method.Invoke(component, args);
+            object result = method.Invoke(component, args);
+            if (method.ReturnType != typeof(void))
+                EngineHost.Log(target + " = " + (result is UnityEngine.Object o ? result.GetType().Name + " of " + o.name : Convert.ToString(result, CultureInfo.InvariantCulture)));
         }
         catch (TargetInvocationException e)
         {
             EngineHost.Log("error: " + target + ": " + e.InnerException?.GetType().Name + ": " + e.InnerException?.Message);
         }
     }
+
+    /// <summary>The number as the parameter needs it: a rotation is that many degrees about z.</summary>
+    static object Argument(Type type, int number) =>
+        type == typeof(Quaternion) ? Quaternion.Euler(0, 0, number) : Convert.ChangeType(number, type, CultureInfo.InvariantCulture);
 
     /// <summary>Each active object named or tagged so, with its components and their state.</summary>
     static void Show(string name)
@@ -133,7 +140,7 @@ public static class Program
             case Text t: state.Add("\"" + t.text + "\""); break;
             case Image i: state.Add("fill " + i.fillAmount.ToString("0.000", CultureInfo.InvariantCulture)); break;
             case Animation a: state.Add("clip " + (a.current ?? "none")); break;
-            case Animator a: state.Add("flags " + string.Join(",", a.parameters.Where(p => p.Value is true).Select(p => p.Key))); break;
+            case Animator a: state.Add("flags " + string.Join(",", a.parameters.Where(p => p.Value is true || p.Value is int i && i != 0).Select(p => p.Value is int i ? p.Key + "=" + i : p.Key))); break;
             case BoxCollider box: if (box.isTrigger) state.Add("trigger"); break;
             case Rigidbody body: state.Add((body.isKinematic ? "kinematic" : "dynamic") + " velocity " + body.velocity); break;
             case Renderer r: state.AddRange(r.materials.Select(m => "offset " + m.GetTextureOffset("_MainTex"))); break;
