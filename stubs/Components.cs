@@ -57,7 +57,7 @@ namespace UnityEngine
                 best = dist;
                 float[] n = new float[3];
                 n[axis] = d[axis] > 0 ? -1 : 1;
-                hitInfo = new RaycastHit { point = ray.origin + ray.direction * dist, normal = new Vector3(n[0], n[1], n[2]), distance = dist, collider = box };
+                hitInfo = new RaycastHit { point = ray.origin + ray.direction * dist, normal = new Vector3(n[0], n[1], n[2]) };
             }
             return best < float.MaxValue;
         }

@@ -116,7 +116,5 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point, normal;
-        public float distance;
-        public Collider collider;
     }
 }

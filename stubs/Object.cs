@@ -213,7 +213,6 @@ namespace UnityEngine
         }
 
         public Transform GetChild(int index) => children[index];
-        public int childCount => children.Count;
 
         public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
 
