@@ -122,7 +122,8 @@ public static class Program
                 if (c is Transform) continue;
                 parts.Add(c.GetType().Name + State(c));
             }
-            EngineHost.Log($"{o.name} [{o.tag}] active at {o.transform.position} turned {o.transform.rotation.eulerAngles}: {string.Join("; ", parts)}");
+            string parent = o.transform.parent == null ? "" : " in " + o.transform.parent.name;
+            EngineHost.Log($"{o.name} [{o.tag}] active at {o.transform.position} turned {o.transform.rotation.eulerAngles}{parent}: {string.Join("; ", parts)}");
         }
     }
 
@@ -139,7 +140,7 @@ public static class Program
         {
             case Text t: state.Add("\"" + t.text + "\""); break;
             case Image i: state.Add("fill " + i.fillAmount.ToString("0.000", CultureInfo.InvariantCulture)); break;
-            case Animation a: state.Add("clip " + (a.current ?? "none")); break;
+            case Animation a: state.Add(a.current == null ? "clip none" : "clip " + a.current + " speed " + a[a.current].speed.ToString(CultureInfo.InvariantCulture)); break;
             case Animator a: state.Add("flags " + string.Join(",", a.parameters.Where(p => p.Value is true || p.Value is int i && i != 0).Select(p => p.Value is int i ? p.Key + "=" + i : p.Key))); break;
             case BoxCollider box: if (box.isTrigger) state.Add("trigger"); break;
             case Rigidbody body: state.Add((body.isKinematic ? "kinematic" : "dynamic") + " velocity " + body.velocity); break;

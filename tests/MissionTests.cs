@@ -24,6 +24,7 @@ public class MissionTests
             Play.Start("GamePlay", ("Levels", level), ("TotalEarning", 70));
             Play.Obj("Player").transform.position = new Vector3(5, 0, 5);
             StaticVariables.EnemyCount = 9;
+            Play.Get<GamePlay>("Main Camera").started = false; // Start ran at the load: again, after the moves
             Play.Frame();
             Assert.Equal(TimeLimits[level], GamePlay.targetTime + EngineHost.FrameSeconds, 3);
             Assert.Equal(0, StaticVariables.EnemyCount);
@@ -135,8 +136,8 @@ public class MissionTests
     [Fact]
     public void OkAndTheCameraChoiceMoveThePivot()
     {
-        Mission(0);
-        Play.Do("click GamePlay.Ok");
+        Play.Start("GamePlay", ("Levels", 0));
+        Play.Do("click GamePlay.Ok"); // the first command: Start showed the screen at the load
         Assert.False(Play.Obj("ObjectiveScreen").activeSelf);
         Play.Do("click GamePlay.PlayerMode");
         Assert.True(Play.Obj("PlayerScreen").activeSelf);
