@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using UnityStandardAssets.SceneUtils;
 
 /// <summary>
-/// The host's part of the six scenes, laid out in code as ../shared/scenes.md says: only the
+/// The host's part of the six scenes, laid out in code: only the
 /// objects the scripts find by tag or name, the objects their fields point at, and the components
 /// those need. No art: models, effects and sounds are blank placeholders with names.
 /// </summary>
