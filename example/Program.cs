@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -14,11 +15,16 @@ public static class Program
 {
     static readonly Assembly[] Assemblies = { typeof(GamePlay).Assembly, typeof(GameObject).Assembly };
 
+    /// <summary>The saved progress: PlayerPrefs, read at the start and written when the input ends.</summary>
+    static readonly string PrefsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Game", "prefs.txt");
+
     public static void Main(string[] args)
     {
+        PlayerPrefs.Read(PrefsFile);
         Start(args.Length > 0 ? args[0] : "Splash");
         string line;
         while ((line = Console.ReadLine()) != null) Execute(line);
+        PlayerPrefs.Write(PrefsFile);
     }
 
     public static void Start(string scene)

@@ -1,10 +1,12 @@
 // Stand-in for Unity's built-in components and services that the scripts call: camera and
 // raycasts, input, audio, Animation and Animator, physics bodies and colliders, the nav agent, UI,
-// renderers, time, PlayerPrefs, scene loading, Resources and Debug. There is no renderer, sound
-// or physics engine: each member keeps the state the scripts read back, and what would be seen or
-// heard is written to the log.
+// renderers, time, PlayerPrefs (which the host reads from and writes to a file), scene loading,
+// Resources and Debug. There is no renderer, sound or physics engine: each member keeps the state
+// the scripts read back, and what would be seen or heard is written to the log.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 
 namespace UnityEngine
@@ -200,6 +202,21 @@ namespace UnityEngine
         public static void SetString(string key, string value) => values[key] = value;
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteAll() => values.Clear();
+
+        /// <summary>For the host: the values saved in that file, one "int|string TAB key TAB value" a line; no file, none.</summary>
+        internal static void Read(string path)
+        {
+            if (!File.Exists(path)) return;
+            foreach (string[] f in File.ReadAllLines(path).Select(l => l.Split('\t', 3)).Where(f => f.Length == 3))
+                values[f[1]] = f[0] == "int" ? int.Parse(f[2], CultureInfo.InvariantCulture) : (object)f[2];
+        }
+
+        /// <summary>For the host: writes every value to that file, as the player saves them when it quits.</summary>
+        internal static void Write(string path)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllLines(path, values.Select(v => v.Value is int i ? "int\t" + v.Key + "\t" + i.ToString(CultureInfo.InvariantCulture) : "string\t" + v.Key + "\t" + v.Value));
+        }
     }
 
     public static class Application
