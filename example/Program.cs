@@ -16,7 +16,7 @@ public static class Program
     static readonly Assembly[] Assemblies = { typeof(GamePlay).Assembly, typeof(GameObject).Assembly };
 
     /// <summary>The saved progress: PlayerPrefs, read at the start and written when the input ends.</summary>
-    static readonly string PrefsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Game", "prefs.txt");
+    static readonly string PrefsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "Game", "prefs.txt");
 
     public static void Main(string[] args)
     {
