@@ -144,7 +144,7 @@ namespace UnityEngine
             {
                 if (on == value) return;
                 on = value;
-                if (value && gameObject.activeInHierarchy) EngineHost.Call(this, "OnEnable");
+                if (gameObject.activeInHierarchy) EngineHost.Call(this, value ? "OnEnable" : "OnDisable");
             }
         }
     }
@@ -156,6 +156,10 @@ namespace UnityEngine
         public static void print(object message) => EngineHost.Log(message?.ToString());
 
         public void Invoke(string methodName, float time) => EngineHost.ScheduleInvoke(this, methodName, time);
+
+        public bool IsInvoking(string methodName) => EngineHost.Invoking(this, methodName, false);
+
+        public void CancelInvoke(string methodName) => EngineHost.Invoking(this, methodName, true);
 
         public void StartCoroutine(string methodName)
         {
