@@ -132,6 +132,7 @@ public class PlayerAttackScript : MonoBehaviour {
 			// The threshold uses the shared counter, so a helicopter may fall on its first hit if
 			// tanks were already hit.
 			if(StaticVariables.Count >= 4){
+				c.gameObject.tag ="Untagged";
 				
 				StaticVariables.EnemyCount ++;
 				GameObject fire1 = GameObject.Instantiate(Fire,c.gameObject.transform.position,Quaternion.identity) as GameObject;

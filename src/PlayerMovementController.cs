@@ -94,8 +94,8 @@ public class PlayerMovementController : MonoBehaviour
                 case PlayerAnimationState.ClimbFinalState:
                      gravity = 0f;
                     ForwardSpeed = 2;
-                    // Runs every frame while in this state, so ChangeState is invoked again each
-                    // frame until the first one moves the state back to ground.
+                    // Runs every frame while in this state; ChangeState is invoked only when none is
+                    // pending, so one call moves the state back to ground.
                     ClimbingEdgeFun();
                     break;
 					
@@ -462,7 +462,8 @@ public class PlayerMovementController : MonoBehaviour
 		// Nudges 0.005 up each frame so the finish animation clears the ledge.
 		this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 0.005f, this.transform.position.z);
 		
-		Invoke("ChangeState",2f);
+		if (!IsInvoking("ChangeState"))
+			Invoke("ChangeState",2f);
 		
 	}
 

@@ -18,12 +18,14 @@ public class ShipScript : MonoBehaviour
             Camera.main.GetComponent<GamePlay>().objText.text = "Now you have 5 second to left ship";
             // The 5-second delay matches the on-screen text.
             Invoke("Blast",5);
+            enabled = false;
         }
         if (PlayerPrefs.GetInt("Levels") == 9 && StaticVariables.ShipCount >= 3)
         {
             Camera.main.GetComponent<GamePlay>().ObjectiveScreen.SetActive(true);
             Camera.main.GetComponent<GamePlay>().objText.text = "Now you have 5 second to left ship";
             Invoke("Blast",5);
+            enabled = false;
         }
     }
     void Blast()

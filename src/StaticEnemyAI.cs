@@ -72,8 +72,7 @@ public class StaticEnemyAI : MonoBehaviour
 	{
 		if (col.gameObject.tag == "Light")
 		{
-			// EnemyCheck is never set true again here. resetValue only plays the combat idle, so a
-			// Light hit stops this enemy's logic.
+			// A Light hit pauses this enemy's logic until resetValue, two seconds later.
 			EnemyCheck = false;
 			Invoke("resetValue", 2);
 		}
@@ -81,6 +80,7 @@ public class StaticEnemyAI : MonoBehaviour
 	void resetValue()
 	{
 		GetComponent<Animation>().Play("combat_mode_a");
+		EnemyCheck = true;
 	}
 	void PlayerValue()
 	{

@@ -65,6 +65,8 @@ public class FightTests
         Assert.True(Player.position.y > 0.5f);
         Play.Do("wait 0.2");
         Assert.Equal(PlayerAnimationState.GroundState, Movement.CurrentState);
+        Play.Do("click PlayerControllerScript.FlyingUpStateFun", "wait 0.5");
+        Assert.Equal(PlayerAnimationState.FlyingUpState, Movement.CurrentState);
 
         Movement.CurrentState = PlayerAnimationState.DeathState;
         Play.Frame();
@@ -291,6 +293,9 @@ public class FightTests
         Assert.False(Play.Get<Rigidbody>("Helicopter").isKinematic);
         Assert.False(Play.Get<hoMove>("Helicopter").enabled);
         Assert.Equal(2, StaticVariables.EnemyCount);
+        Assert.Equal("Untagged", Play.Obj("Helicopter").tag);
+        Play.Do("touch Player Helicopter");
+        Assert.Equal(2, StaticVariables.EnemyCount);
     }
 
     [Fact]
@@ -370,7 +375,7 @@ public class FightTests
     }
 
     [Fact]
-    public void TheStaticEnemyClosesInAttacksAndALightHitStopsIt()
+    public void TheStaticEnemyClosesInAttacksAndALightHitPausesItForTwoSeconds()
     {
         Mission();
         Player.position = new Vector3(35.5f, 0, 0);
@@ -380,8 +385,10 @@ public class FightTests
         Play.Do("wait 1");
         Assert.Equal(39.83f, Play.Obj("StaticEnemyAI").transform.position.x, 2);
 
-        Play.Do("click PlayerMovementController.LightAttack", "wait 1.1", "touch StaticEnemyAI Light", "wait 6");
+        Play.Do("click PlayerMovementController.LightAttack", "wait 1.1", "touch StaticEnemyAI Light", "wait 2.1");
         Assert.Equal("combat_mode_a", Clip("StaticEnemyAI"));
+        Play.Do("wait 2");
+        Assert.StartsWith("attack_", Clip("StaticEnemyAI"));
     }
 
     [Fact]

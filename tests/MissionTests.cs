@@ -169,6 +169,7 @@ public class MissionTests
         Assert.True(Play.Get<CameraShake>("Main Camera").enabled);
         Play.Do("wait 4.8");
         Assert.Equal("GamePlay", EngineHost.CurrentScene);
+        Assert.Single(EngineHost.Objects, o => o.tag == "Blast");
         Play.Do("wait 0.3");
         Assert.Equal("LevelComplete", PlayerPrefs.GetString("GameOver"));
     }
