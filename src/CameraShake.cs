@@ -31,6 +31,12 @@ public class CameraShake : MonoBehaviour
 
     }
 
+    void OnDisable()
+    {
+        // Disabled mid-shake, the camera goes back to its rest position.
+        camTransform.localPosition = originalPos;
+    }
+
     void Update()
 
     {

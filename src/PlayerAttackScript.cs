@@ -36,6 +36,7 @@ public class PlayerAttackScript : MonoBehaviour {
 			// either add toward both thresholds.
 			StaticVariables.Count++;
 			GameObject fire = GameObject.Instantiate(Fire,c.gameObject.transform.position,Quaternion.identity) as GameObject;
+			Destroy(fire, 1.5f);
 			// Once the shared counter reaches 10, every further tank hit destroys that tank.
 			if(StaticVariables.Count>=10){
 				c.gameObject.tag ="Untagged";

@@ -78,9 +78,8 @@ public class PlayerMovementController : MonoBehaviour
                     FlyingUpFun();
                     break;
 
-                // Gravity is not set here, so swimming keeps whatever the previous state left,
-                // 9.81 from ground or 0 from flight.
                 case PlayerAnimationState.SwimState:
+                    gravity = 0f;
                     ForwardSpeed =2f;
                     SwimStateFun();
                     break;
@@ -160,9 +159,8 @@ public class PlayerMovementController : MonoBehaviour
             GetComponent<Animation>().CrossFade("M_Climbing_abyss_idle");
         }
 
-        // Turns 3 degrees per frame at full horizontal input, so the turn rate depends on the
-        // frame rate.
-        transform.localEulerAngles = new Vector3(0, transform.localEulerAngles.y + (CrossPlatformInputManager.GetAxis("Horizontal") * 3), 0);
+        // Turns 180 degrees per second at full horizontal input, 3 per frame at 60 frames.
+        transform.localEulerAngles = new Vector3(0, transform.localEulerAngles.y + (CrossPlatformInputManager.GetAxis("Horizontal") * 180 * Time.deltaTime), 0);
 
         ForwardDirection = new Vector3(0, 0, CrossPlatformInputManager.GetAxis("Vertical"));
 
@@ -224,10 +222,10 @@ public class PlayerMovementController : MonoBehaviour
                     GetComponent<Animation>().CrossFade("M_Run");
                 }
                 else
+                {
                 Run.enabled = false;
-                // Outside the braces of the else above, so idle is crossfaded after any sideways
-                // input and overrides the run fade just made.
                 GetComponent<Animation>().CrossFade("idle");
+                }
             }
             else
             {
@@ -236,7 +234,7 @@ public class PlayerMovementController : MonoBehaviour
                 GetComponent<Animation>().CrossFade("idle");
             }
 
-            transform.localEulerAngles = new Vector3(0, transform.localEulerAngles.y + (CrossPlatformInputManager.GetAxis("Horizontal") * 3), 0);
+            transform.localEulerAngles = new Vector3(0, transform.localEulerAngles.y + (CrossPlatformInputManager.GetAxis("Horizontal") * 180 * Time.deltaTime), 0);
                 ForwardDirection = new Vector3(0, 0, CrossPlatformInputManager.GetAxis("Vertical"));
                 ForwardDirection = transform.TransformDirection(ForwardDirection);
 
@@ -340,7 +338,7 @@ public class PlayerMovementController : MonoBehaviour
             GetComponent<Animation>().CrossFade("M_Swiming_OnPlace");
         }
 
-        transform.localEulerAngles = new Vector3(0, transform.localEulerAngles.y + (CrossPlatformInputManager.GetAxis("Horizontal") * 3), 0);
+        transform.localEulerAngles = new Vector3(0, transform.localEulerAngles.y + (CrossPlatformInputManager.GetAxis("Horizontal") * 180 * Time.deltaTime), 0);
         ForwardDirection = new Vector3(0, 0, CrossPlatformInputManager.GetAxis("Vertical"));
 
         ForwardDirection = transform.TransformDirection(ForwardDirection);
@@ -388,7 +386,7 @@ public class PlayerMovementController : MonoBehaviour
             GetComponent<Animation>().CrossFade("M_Swiming_OnPlace");
         }
 
-        transform.localEulerAngles = new Vector3(0, transform.localEulerAngles.y + (CrossPlatformInputManager.GetAxis("Horizontal") * 3), 0);
+        transform.localEulerAngles = new Vector3(0, transform.localEulerAngles.y + (CrossPlatformInputManager.GetAxis("Horizontal") * 180 * Time.deltaTime), 0);
 
         ForwardDirection = new Vector3(0, 0, CrossPlatformInputManager.GetAxis("Vertical"));
 
@@ -445,7 +443,7 @@ public class PlayerMovementController : MonoBehaviour
             GetComponent<Animation>().CrossFade("M_Climbing_abyss_idle");
         }
 
-        transform.localEulerAngles = new Vector3(0, transform.localEulerAngles.y + (CrossPlatformInputManager.GetAxis("Horizontal") * 3), 0);
+        transform.localEulerAngles = new Vector3(0, transform.localEulerAngles.y + (CrossPlatformInputManager.GetAxis("Horizontal") * 180 * Time.deltaTime), 0);
 
         // Vertical input moves the player up or down, as in climbing, instead of forward.
         ForwardDirection = new Vector3(0,CrossPlatformInputManager.GetAxis("Vertical"), 0);

@@ -104,10 +104,11 @@ public class AnimatorScript : MonoBehaviour {
 	/// <summary>
 	/// Both branches set Walk_Jump and schedule the same stop. Invoke finds the method by its name
 	/// string, so renaming Stop_Walk_Jump breaks the timer without a compile error. Each call
-	/// queues another stop, and the extra ones do nothing because the stop checks the flag first.
+	/// first cancels a stop still pending, so only the latest jump's stop fires.
 	/// </summary>
 	public void Walk_Jump()
 	{
+		CancelInvoke ("Stop_Walk_Jump");
 		if (anim.GetBool("Walk"))
 		{
 			anim.SetBool("Walk_Jump",true);

@@ -51,7 +51,7 @@ public class FightTests
         Assert.Equal(0f, Player.position.y);
         Play.Do("axis Horizontal 1", "wait 0.5");
         Assert.Equal(93f, Player.rotation.eulerAngles.y, 1);
-        Assert.Equal("idle", Clip("Player"));
+        Assert.Equal("M_Run", Clip("Player"));
         Assert.Equal(0f, Player.position.x, 3);
     }
 
