@@ -157,9 +157,9 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => EngineHost.ScheduleInvoke(this, methodName, time);
 
-        public bool IsInvoking(string methodName) => EngineHost.Invoking(this, methodName, false);
+        public bool IsInvoking(string methodName) => EngineHost.IsInvoking(this, methodName);
 
-        public void CancelInvoke(string methodName) => EngineHost.Invoking(this, methodName, true);
+        public void CancelInvoke(string methodName) => EngineHost.CancelInvoke(this, methodName);
 
         public void StartCoroutine(string methodName)
         {
