@@ -79,7 +79,7 @@ public class EnemyAI : MonoBehaviour
 			if (GetComponent<Animation>().Play("staff_earthquake_spell"))
 			{
 				GameObject Lights;
-				Lights = Instantiate(LightPart, GameObject.FindWithTag("Player").transform.position, Quaternion.identity) as GameObject;
+				Lights = Instantiate(LightPart, GameObject.FindWithTag("Player").transform.position, Quaternion.identity);
 				Destroy(Lights, 1.5f);
 				AudioScript.Instance.GroundAttack();
 				GameObject.FindWithTag("Player").GetComponent<PlayerControllerScript>().enabled = false;

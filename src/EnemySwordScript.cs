@@ -25,7 +25,7 @@ public class EnemySwordScript : MonoBehaviour
 					col.gameObject.GetComponent<PlayerCollisionDetection>().enabled = false;
 					GameObject BuldFab;
 					// Blood spawns one unit above the sword and is removed after 1.5 seconds.
-					BuldFab=Instantiate(Blood,new Vector3(transform.position.x,transform.position.y+1,transform.position.z),Quaternion.identity)as GameObject;
+					BuldFab=Instantiate(Blood,new Vector3(transform.position.x,transform.position.y+1,transform.position.z),Quaternion.identity);
 					Destroy(BuldFab,1.5f);
 					col.gameObject.GetComponent<Animation>().Play("S_Dying_B");
 					// Each hit takes 0.001, so a full bar lasts about 1000 sword hits.

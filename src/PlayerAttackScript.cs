@@ -35,7 +35,7 @@ public class PlayerAttackScript : MonoBehaviour {
 			// StaticVariables.Count is one shared counter for tanks and helicopters, so hits on
 			// either add toward both thresholds.
 			StaticVariables.Count++;
-			GameObject fire = GameObject.Instantiate(Fire,c.gameObject.transform.position,Quaternion.identity) as GameObject;
+			GameObject fire = GameObject.Instantiate(Fire,c.gameObject.transform.position,Quaternion.identity);
 			Destroy(fire, 1.5f);
 			// Once the shared counter reaches 10, every further tank hit destroys that tank.
 			if(StaticVariables.Count>=10){
@@ -47,7 +47,7 @@ public class PlayerAttackScript : MonoBehaviour {
 				Vector3 dir = c.transform.position - transform.position;
 				dir.Normalize();
 				c.gameObject.GetComponent<Rigidbody>().AddForce(dir * pushPower);
-				GameObject fire1 = GameObject.Instantiate(Fire,c.gameObject.transform.position,Quaternion.identity) as GameObject;
+				GameObject fire1 = GameObject.Instantiate(Fire,c.gameObject.transform.position,Quaternion.identity);
 				StaticVariables.EnemyCount ++;
 				fire1.transform.SetParent(c.gameObject.transform);
 				
@@ -63,7 +63,7 @@ public class PlayerAttackScript : MonoBehaviour {
 			Vector3 dir = c.transform.position - transform.position;
 			dir.Normalize();
 			c.gameObject.GetComponent<Rigidbody>().AddForce(dir * pushPower);
-			GameObject fire = GameObject.Instantiate(Fire,c.gameObject.transform.position,Quaternion.identity) as GameObject;
+			GameObject fire = GameObject.Instantiate(Fire,c.gameObject.transform.position,Quaternion.identity);
 			fire.transform.SetParent(c.gameObject.transform);
 
 			c.GetComponent<hoMove>().Stop();
@@ -84,7 +84,7 @@ public class PlayerAttackScript : MonoBehaviour {
 
 
 
-			GameObject CollisionPart = GameObject.Instantiate(EnemyCollisionPart, c.gameObject.transform.position, Quaternion.identity) as GameObject;
+			GameObject CollisionPart = GameObject.Instantiate(EnemyCollisionPart, c.gameObject.transform.position, Quaternion.identity);
 			Destroy(CollisionPart, 1.5f);
 			// The health bar is the Image three levels down the first-child chain; each hit
 			// removes 0.05, so 20 hits empty a full bar.
@@ -112,7 +112,7 @@ public class PlayerAttackScript : MonoBehaviour {
 					
 					StaticVariables.EnemyCount ++;
 					
-					GameObject Can = GameObject.Instantiate(can, c.gameObject.transform.position, Quaternion.identity) as GameObject;
+					GameObject Can = GameObject.Instantiate(can, c.gameObject.transform.position, Quaternion.identity);
 					
 					c.gameObject.tag ="Untagged";
 					c.gameObject.SetActive(false);
@@ -128,7 +128,7 @@ public class PlayerAttackScript : MonoBehaviour {
 		if(c.gameObject.tag=="Helicopter"){
 
 			StaticVariables.Count++;
-			GameObject fire = GameObject.Instantiate(Fire,c.gameObject.transform.position,Quaternion.identity) as GameObject;
+			GameObject fire = GameObject.Instantiate(Fire,c.gameObject.transform.position,Quaternion.identity);
 			Destroy(fire, 1.5f);
 			// The threshold uses the shared counter, so a helicopter may fall on its first hit if
 			// tanks were already hit.
@@ -136,7 +136,7 @@ public class PlayerAttackScript : MonoBehaviour {
 				c.gameObject.tag ="Untagged";
 				
 				StaticVariables.EnemyCount ++;
-				GameObject fire1 = GameObject.Instantiate(Fire,c.gameObject.transform.position,Quaternion.identity) as GameObject;
+				GameObject fire1 = GameObject.Instantiate(Fire,c.gameObject.transform.position,Quaternion.identity);
 				c.gameObject.GetComponent<Rigidbody>().isKinematic =false;
 
 				c.gameObject.GetComponent<hoMove>().Stop();
@@ -158,7 +158,7 @@ public class PlayerAttackScript : MonoBehaviour {
 	
 		
 		print("YES ddddddddddddddddddddddddddd");
-		GameObject blast =	GameObject.Instantiate(BlastP, GameObject.FindWithTag("Respawn").transform.position, Quaternion.identity) as GameObject;
+		GameObject blast =	GameObject.Instantiate(BlastP, GameObject.FindWithTag("Respawn").transform.position, Quaternion.identity);
 		
 		Camera.main.GetComponent<CameraShake>().enabled = true;
 		Invoke("success",5);

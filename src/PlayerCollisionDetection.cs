@@ -54,7 +54,7 @@ public class PlayerCollisionDetection : MonoBehaviour
             // Turned off so further triggers during the three-second death do not run again;
             // nothing in this class turns it back on for a blast.
             GetComponent<PlayerCollisionDetection>().enabled = false;
-            GameObject B = (GameObject)Instantiate(Blood, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
+            GameObject B = Instantiate(Blood, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
             Destroy(B, 1.5f);
             GetComponent<Animation>().Play("S_Dying_B");
             // The delay lets the dying animation play before the fail screen appears.
@@ -110,7 +110,7 @@ public class PlayerCollisionDetection : MonoBehaviour
                 // Disabling this component stops further hits until ship() or com() re-enables it
                 // 1.5 s later.
                 GetComponent<PlayerCollisionDetection>().enabled = false;
-                GameObject B = (GameObject)Instantiate(Blood, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
+                GameObject B = Instantiate(Blood, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
                 Destroy(B, 1.5f);
                 GetComponent<Animation>().Play("S_Dying_B");
 
@@ -138,7 +138,7 @@ public class PlayerCollisionDetection : MonoBehaviour
                 GetComponent<PlayerControllerScript>().enabled = false;
                 GetComponent<PlayerMovementController>().enabled = false;
                 GetComponent<PlayerCollisionDetection>().enabled = false;
-                GameObject B = (GameObject)Instantiate(Blood, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
+                GameObject B = Instantiate(Blood, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
                 Destroy(B, 1.5f);
                 GetComponent<Animation>().Play("S_Dying_B");
 

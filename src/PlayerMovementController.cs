@@ -500,7 +500,7 @@ public class PlayerMovementController : MonoBehaviour
     {
         AudioScript.Instance.PlayerAttackSound();
         
-        GameObject L = (GameObject)Instantiate(LightAttackPrefab, InsObj.transform.position, InsObj.transform.rotation);
+        GameObject L = Instantiate(LightAttackPrefab, InsObj.transform.position, InsObj.transform.rotation);
         // Parented so the effect follows the spawn point while the player moves, then destroyed
         // after 1 s.
         L.transform.SetParent(InsObj.transform);

@@ -32,7 +32,7 @@ public class ShipScript : MonoBehaviour
     {
         print("YES ddddddddddddddddddddddddddd");
         GameObject BlastpP;
-        BlastpP = Instantiate(BlastP, GameObject.FindWithTag("Respawn").transform.position, Quaternion.identity) as GameObject;
+        BlastpP = Instantiate(BlastP, GameObject.FindWithTag("Respawn").transform.position, Quaternion.identity);
         // Parenting the blast to the Respawn object makes it follow that object.
         BlastpP.transform.SetParent(GameObject.FindWithTag("Respawn").transform);
         Camera.main.GetComponent<CameraShake>().enabled = true;

@@ -37,6 +37,9 @@ namespace UnityEngine
             return copy;
         }
 
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
+            (T)Instantiate((Object)original, position, rotation);
+
         public static void Destroy(Object obj, float t = 0f) => EngineHost.ScheduleDestroy(obj, t);
     }
 
