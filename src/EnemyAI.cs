@@ -89,7 +89,7 @@ public class EnemyAI : MonoBehaviour
 				GameObject.FindWithTag("PlayerHealthBar").GetComponent<Image>().fillAmount -= 0.01f;
 				// Image keeps fillAmount within 0 to 1, so this fires once the bar reaches 0. From
 				// full, that takes about 100 of these hits.
-				if (System.Math.Abs(System.Math.Abs(GameObject.FindWithTag("PlayerHealthBar").GetComponent<Image>().fillAmount)) <= 0f)
+				if (System.Math.Abs(GameObject.FindWithTag("PlayerHealthBar").GetComponent<Image>().fillAmount) <= 0f)
 				{
 					GameObject.FindWithTag("Enemy").GetComponent<EnemyAI>().enabled = false;
 					Camera.main.GetComponent<GamePlay>().FuelNoButton();

@@ -90,8 +90,7 @@ public class GamePlay : MonoBehaviour
             Invoke("suceeswait", 2f);
         }
 
-        string minutes = ToHourseMinutesSeconds(targetTime);
-        TimeText.text = minutes;
+        TimeText.text = ToHourseMinutesSeconds(targetTime);
         // Clamps the time at zero so the display and the saved time never go negative before the
         // mission ends as a crash.
         if (targetTime <= 0.0f)
@@ -359,13 +358,7 @@ public class GamePlay : MonoBehaviour
     private string ToHourseMinutesSeconds(float seconds)
     {
         float sec = seconds % 60.0f;
-        float ms = sec * 1000;
-        ms %= 100;
-
         int minutes = (int)seconds / 60;
-        int hours = minutes / 60;
-        string divider = " ";
-        divider = ":";
 
         return ToDualDigit(minutes) + ":" + ToDualDigit((int)sec);
     }
@@ -373,13 +366,7 @@ public class GamePlay : MonoBehaviour
     private string ToMinutesSeconds(float seconds)
     {
         float sec = seconds % 60.0f;
-        float ms = sec * 1000;
-        ms %= 100;
-
         int minutes = (int)seconds / 60;
-        int hours = minutes / 60;
-        string divider = " ";
-        divider = ":";
 
         // Whole minutes drop the seconds part; for example, 120 gives "02Minutes" and 125 gives
         // "02Min, 05Sec".

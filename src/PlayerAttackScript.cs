@@ -112,7 +112,7 @@ public class PlayerAttackScript : MonoBehaviour {
 					
 					StaticVariables.EnemyCount ++;
 					
-					GameObject Can = GameObject.Instantiate(can, c.gameObject.transform.position, Quaternion.identity);
+					GameObject.Instantiate(can, c.gameObject.transform.position, Quaternion.identity);
 					
 					c.gameObject.tag ="Untagged";
 					c.gameObject.SetActive(false);
@@ -136,7 +136,7 @@ public class PlayerAttackScript : MonoBehaviour {
 				c.gameObject.tag ="Untagged";
 				
 				StaticVariables.EnemyCount ++;
-				GameObject fire1 = GameObject.Instantiate(Fire,c.gameObject.transform.position,Quaternion.identity);
+				GameObject.Instantiate(Fire,c.gameObject.transform.position,Quaternion.identity);
 				c.gameObject.GetComponent<Rigidbody>().isKinematic =false;
 
 				c.gameObject.GetComponent<hoMove>().Stop();
@@ -158,7 +158,7 @@ public class PlayerAttackScript : MonoBehaviour {
 	
 		
 		print("YES ddddddddddddddddddddddddddd");
-		GameObject blast =	GameObject.Instantiate(BlastP, GameObject.FindWithTag("Respawn").transform.position, Quaternion.identity);
+		GameObject.Instantiate(BlastP, GameObject.FindWithTag("Respawn").transform.position, Quaternion.identity);
 		
 		Camera.main.GetComponent<CameraShake>().enabled = true;
 		Invoke("success",5);

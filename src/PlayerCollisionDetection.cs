@@ -296,7 +296,7 @@ public class PlayerCollisionDetection : MonoBehaviour
             GameObject.FindWithTag("Player").GetComponent<Animation>().Play("S_Dying_B");
             GameObject.FindWithTag("PlayerHealthBar").GetComponent<Image>().fillAmount -= 0.01f;
 
-            if (Mathf.Abs(Mathf.Abs(GameObject.FindWithTag("PlayerHealthBar").GetComponent<Image>().fillAmount)) <= 0)
+            if (Mathf.Abs(GameObject.FindWithTag("PlayerHealthBar").GetComponent<Image>().fillAmount) <= 0)
             {
                 Camera.main.GetComponent<GamePlay>().FuelNoButton();
             }

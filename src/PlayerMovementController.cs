@@ -469,9 +469,8 @@ public class PlayerMovementController : MonoBehaviour
     {
         print("Add force funcation is started here");
 
-        Rigidbody r = GetComponent<Rigidbody>();
         // Sets velocity directly, so it only takes effect while the Rigidbody is not kinematic.
-        r.velocity = transform.forward * 0.01f;
+        GetComponent<Rigidbody>().velocity = transform.forward * 0.01f;
         CurrentState = PlayerAnimationState.GroundState;
 
     }
