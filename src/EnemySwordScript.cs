@@ -23,10 +23,10 @@ public class EnemySwordScript : MonoBehaviour
 					col.gameObject.GetComponent<PlayerMovementController>().enabled = false;
 					col.gameObject.GetComponent<PlayerControllerScript>().enabled = false;
 					col.gameObject.GetComponent<PlayerCollisionDetection>().enabled = false;
-					GameObject BuldFab;
+					GameObject blood;
 					// Blood spawns one unit above the sword and is removed after 1.5 seconds.
-					BuldFab=Instantiate(Blood,new Vector3(transform.position.x,transform.position.y+1,transform.position.z),Quaternion.identity);
-					Destroy(BuldFab,1.5f);
+					blood=Instantiate(Blood,new Vector3(transform.position.x,transform.position.y+1,transform.position.z),Quaternion.identity);
+					Destroy(blood,1.5f);
 					col.gameObject.GetComponent<Animation>().Play("S_Dying_B");
 					// Each hit takes 0.001, so a full bar lasts about 1000 sword hits.
 					GameObject.FindWithTag("PlayerHealthBar").GetComponent<Image>().fillAmount -= 0.001f;
@@ -35,12 +35,12 @@ public class EnemySwordScript : MonoBehaviour
 						Camera.main.GetComponent<GamePlay>().FuelNoButton();
 					}
 					else
-						Invoke("com", 1.5f);
+						Invoke("RestoreControl", 1.5f);
 				}
 			
 		}
 	}
-	void com()
+	void RestoreControl()
 	{
 		GameObject.FindWithTag("Player").GetComponent<PlayerControllerScript>().enabled = true;
 		GameObject.FindWithTag("Player").GetComponent<PlayerMovementController>().enabled = true;

@@ -28,7 +28,7 @@ public class GamePlay : MonoBehaviour
     [HideInInspector]
     public int earning;
     public Text objText;
-    private int c;
+    private int pauseCount;
     private int LevelScore;
     public Transform Player_Pos;
     public GameObject PlayerScreen;
@@ -90,7 +90,7 @@ public class GamePlay : MonoBehaviour
             Invoke("suceeswait", 2f);
         }
 
-        TimeText.text = ToHourseMinutesSeconds(targetTime);
+        TimeText.text = ToTimerText(targetTime);
         // Clamps the time at zero so the display and the saved time never go negative before the
         // mission ends as a crash.
         if (targetTime <= 0.0f)
@@ -160,15 +160,15 @@ public class GamePlay : MonoBehaviour
         AudioListener.volume = 0;
         // Counts pauses so the two ad types take turns: odd pauses show an interstitial and even
         // pauses show the other provider.
-        c++;
+        pauseCount++;
         Time.timeScale = 0f;
         pauseMenu.SetActive(true);
         targetTime -= Time.deltaTime;
-        if (c % 2 == 1)
+        if (pauseCount % 2 == 1)
         {
             AdManager.instence.ShowInterstitial();
         }
-        else if (c % 2 == 0)
+        else if (pauseCount % 2 == 0)
         {
             AdManager.instence.ShowChartBoost();
         }
@@ -355,7 +355,7 @@ public class GamePlay : MonoBehaviour
     /// Formats seconds as "MM:SS"; for example, 125.6 gives "02:05". Minutes are not limited to 59,
     /// so 3700 gives "61:40".
     /// </summary>
-    private string ToHourseMinutesSeconds(float seconds)
+    private string ToTimerText(float seconds)
     {
         float sec = seconds % 60.0f;
         int minutes = (int)seconds / 60;

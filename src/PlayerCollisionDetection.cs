@@ -54,8 +54,8 @@ public class PlayerCollisionDetection : MonoBehaviour
             // Turned off so further triggers during the three-second death do not run again;
             // nothing in this class turns it back on for a blast.
             GetComponent<PlayerCollisionDetection>().enabled = false;
-            GameObject B = Instantiate(Blood, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
-            Destroy(B, 1.5f);
+            GameObject blood = Instantiate(Blood, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
+            Destroy(blood, 1.5f);
             GetComponent<Animation>().Play("S_Dying_B");
             // The delay lets the dying animation play before the fail screen appears.
             Invoke("Fail", 3f);
@@ -101,17 +101,18 @@ public class PlayerCollisionDetection : MonoBehaviour
         {
 
             // Levels 6 and 9 take 0.005 per hit and restore control through ship(), which leaves
-            // the Rigidbody kinematic; other levels take 0.001 and use com(), which clears it.
+            // the Rigidbody kinematic; other levels take 0.001 and use RestoreControl(), which
+            // clears it.
             if (PlayerPrefs.GetInt("Levels") == 6 || PlayerPrefs.GetInt("Levels") == 9)
             {
                 GetComponent<Rigidbody>().isKinematic = true;
                 GetComponent<PlayerControllerScript >().enabled = false;
                 GetComponent<PlayerMovementController >().enabled = false;
-                // Disabling this component stops further hits until ship() or com() re-enables it
-                // 1.5 s later.
+                // Disabling this component stops further hits until ship() or RestoreControl()
+                // re-enables it 1.5 s later.
                 GetComponent<PlayerCollisionDetection>().enabled = false;
-                GameObject B = Instantiate(Blood, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
-                Destroy(B, 1.5f);
+                GameObject blood = Instantiate(Blood, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
+                Destroy(blood, 1.5f);
                 GetComponent<Animation>().Play("S_Dying_B");
 
                 GameObject.FindWithTag("PlayerHealthBar").GetComponent<Image>().fillAmount -= 0.005f;
@@ -138,8 +139,8 @@ public class PlayerCollisionDetection : MonoBehaviour
                 GetComponent<PlayerControllerScript>().enabled = false;
                 GetComponent<PlayerMovementController>().enabled = false;
                 GetComponent<PlayerCollisionDetection>().enabled = false;
-                GameObject B = Instantiate(Blood, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
-                Destroy(B, 1.5f);
+                GameObject blood = Instantiate(Blood, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
+                Destroy(blood, 1.5f);
                 GetComponent<Animation>().Play("S_Dying_B");
 
                 GameObject.FindWithTag("PlayerHealthBar").GetComponent<Image>().fillAmount -= 0.001f;
@@ -152,7 +153,7 @@ public class PlayerCollisionDetection : MonoBehaviour
 
                 else
                 {
-                    Invoke("com", 1.5f);
+                    Invoke("RestoreControl", 1.5f);
                 }
 
 
@@ -178,9 +179,9 @@ public class PlayerCollisionDetection : MonoBehaviour
         {
             // Touching ground re-arms the building ends as exits without changing their trigger
             // flag.
-            foreach (GameObject Go in BuildingEnd)
+            foreach (GameObject end in BuildingEnd)
             {
-                Go.tag = "ExitPoint";
+                end.tag = "ExitPoint";
             }
 
         }
@@ -192,10 +193,10 @@ public class PlayerCollisionDetection : MonoBehaviour
 
             // Untagged so the exit fires once; kept as triggers so the player passes through
             // during the climb-over.
-            foreach (GameObject gonew in BuildingEnd)
+            foreach (GameObject end in BuildingEnd)
             {
-                gonew.tag = "Untagged";
-                gonew.GetComponent<BoxCollider>().isTrigger = true;
+                end.tag = "Untagged";
+                end.GetComponent<BoxCollider>().isTrigger = true;
             }
             // Half a second lets the player clear the edge before the final climb animation
             // starts.
@@ -230,26 +231,26 @@ public class PlayerCollisionDetection : MonoBehaviour
 
         // Two seconds matches ChangeState's delay in the movement controller, after which
         // colliders go solid again.
-        Invoke("abc", 2f);
+        Invoke("RestoreBuildings", 2f);
     }
 
-    void abc()
+    void RestoreBuildings()
     {
         // Restores solid building ends and retags every building as climbable, undoing the climb's
         // retagging.
-        foreach (GameObject gonew in BuildingEnd)
+        foreach (GameObject end in BuildingEnd)
         {
-            gonew.tag = "Untagged";
-            gonew.GetComponent<BoxCollider>().isTrigger = false;
+            end.tag = "Untagged";
+            end.GetComponent<BoxCollider>().isTrigger = false;
 
 
         }
 
-        foreach (GameObject gonew in Buildings)
+        foreach (GameObject building in Buildings)
         {
 
-            gonew.tag = "Buildings";
-            gonew.GetComponent<BoxCollider>().isTrigger = false;
+            building.tag = "Buildings";
+            building.GetComponent<BoxCollider>().isTrigger = false;
         }
     }
 
@@ -302,23 +303,23 @@ public class PlayerCollisionDetection : MonoBehaviour
             }
             // Scheduled even when health is zero, so control comes back 1.5 s later whether or not
             // the fail screen opened.
-            Invoke("com", 1.5f);
+            Invoke("RestoreControl", 1.5f);
         }
 
         if (col.gameObject.tag == "Buildings")
         {
-                // Untagged so staying in contact does not restart the climb each frame; abc() tags
-                // it again after the climb ends.
+                // Untagged so staying in contact does not restart the climb each frame;
+                // RestoreBuildings() tags it again after the climb ends.
                 col.gameObject.tag = "Untagged";
               
                 PlayerMovementController.PMC.CurrentState = PlayerAnimationState.ClimbingState;
 
-                foreach (GameObject gonew in BuildingEnd)
+                foreach (GameObject end in BuildingEnd)
                 {
-                    gonew.tag = "ExitPoint";
+                    end.tag = "ExitPoint";
                     // Turns the building ends into triggers so reaching one raises OnTriggerEnter
                     // with "ExitPoint".
-                    gonew.GetComponent<BoxCollider>().isTrigger = true;
+                    end.GetComponent<BoxCollider>().isTrigger = true;
 
 
 
@@ -348,7 +349,7 @@ void ship()
  /// <summary>
  /// Restores physics and control after a bullet or a sword hit outside levels 6 and 9.
  /// </summary>
- void com()
+ void RestoreControl()
     {
         GetComponent<Rigidbody>().isKinematic = false;
         GameObject.FindWithTag("Player").GetComponent<PlayerControllerScript>().enabled =true;

@@ -499,11 +499,11 @@ public class PlayerMovementController : MonoBehaviour
     {
         AudioScript.Instance.PlayerAttackSound();
         
-        GameObject L = Instantiate(LightAttackPrefab, InsObj.transform.position, InsObj.transform.rotation);
+        GameObject lightAttack = Instantiate(LightAttackPrefab, InsObj.transform.position, InsObj.transform.rotation);
         // Parented so the effect follows the spawn point while the player moves, then destroyed
         // after 1 s.
-        L.transform.SetParent(InsObj.transform);
-        Destroy(L, 1f);
+        lightAttack.transform.SetParent(InsObj.transform);
+        Destroy(lightAttack, 1f);
         Invoke("Control", 1.5f);
 
     }

@@ -31,10 +31,10 @@ public class ShipScript : MonoBehaviour
     void Blast()
     {
         print("YES ddddddddddddddddddddddddddd");
-        GameObject BlastpP;
-        BlastpP = Instantiate(BlastP, GameObject.FindWithTag("Respawn").transform.position, Quaternion.identity);
+        GameObject blast;
+        blast = Instantiate(BlastP, GameObject.FindWithTag("Respawn").transform.position, Quaternion.identity);
         // Parenting the blast to the Respawn object makes it follow that object.
-        BlastpP.transform.SetParent(GameObject.FindWithTag("Respawn").transform);
+        blast.transform.SetParent(GameObject.FindWithTag("Respawn").transform);
         Camera.main.GetComponent<CameraShake>().enabled = true;
         // Success comes 5 seconds after the blast, so 10 seconds after the condition first held.
         Invoke("success", 5);
