@@ -26,9 +26,6 @@ public class AnimatorScript : MonoBehaviour {
 			anim.enabled = true;
 		}
 		Idle ();//during the scene start, the charecter should play the Idle animation as default
-
-		for (int i = 0; i < anim.parameterCount; i++) {
-		}
 	}
 
 	public void Idle()

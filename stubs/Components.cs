@@ -122,7 +122,6 @@ namespace UnityEngine
     public sealed class Animator : Behaviour
     {
         internal readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        public int parameterCount => parameters.Count;
         public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
         public void SetBool(string name, bool value) => parameters[name] = value;
         public int GetInteger(string name) => parameters.TryGetValue(name, out var v) && v is int i ? i : 0;
